@@ -1,0 +1,3 @@
+-- Calls the registered functions.
+local M = UnityEngine.Assertions.Must.MustExtensions
+print(M.GetClassType())
