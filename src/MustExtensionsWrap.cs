@@ -42,12 +42,14 @@ public class MustExtensionsWrap {
 
 		if (count == 1) {
 			bool condition = LuaScriptMgr.GetBoolean(L, 1);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeTrue(condition);
 			// Returning 0 pushes no results, so the Lua caller receives nothing.
 			return 0;
 		}
 		else if (count == 2) {
 			bool condition = LuaScriptMgr.GetBoolean(L, 1);
 			string message = LuaScriptMgr.GetLuaString(L, 2);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeTrue(condition, message);
 			return 0;
 		}
 		else {
@@ -64,11 +66,13 @@ public class MustExtensionsWrap {
 
 		if (count == 1) {
 			bool condition = LuaScriptMgr.GetBoolean(L, 1);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeFalse(condition);
 			return 0;
 		}
 		else if (count == 2) {
 			bool condition = LuaScriptMgr.GetBoolean(L, 1);
 			string message = LuaScriptMgr.GetLuaString(L, 2);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeFalse(condition, message);
 			return 0;
 		}
 		else {
@@ -84,18 +88,21 @@ public class MustExtensionsWrap {
 		if (count == 2) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeApproximatelyEqual(expected, actual);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(float))) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
 			float error = (float)LuaScriptMgr.GetNumber(L, 3);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeApproximatelyEqual(expected, actual, error);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(string))) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
 			string message = LuaScriptMgr.GetString(L, 3);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeApproximatelyEqual(expected, actual, message);
 			return 0;
 		}
 		else if (count == 4) {
@@ -103,6 +110,7 @@ public class MustExtensionsWrap {
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
 			float errorTolerance = (float)LuaScriptMgr.GetNumber(L, 3);
 			string message = LuaScriptMgr.GetLuaString(L, 4);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeApproximatelyEqual(expected, actual, errorTolerance, message);
 			return 0;
 		}
 		else {
@@ -118,18 +126,21 @@ public class MustExtensionsWrap {
 		if (count == 2) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
+			UnityEngine.Assertions.Must.MustExtensions.MustNotBeApproximatelyEqual(expected, actual);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(float))) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
 			float error = (float)LuaScriptMgr.GetNumber(L, 3);
+			UnityEngine.Assertions.Must.MustExtensions.MustNotBeApproximatelyEqual(expected, actual, error);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(string))) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
 			string message = LuaScriptMgr.GetString(L, 3);
+			UnityEngine.Assertions.Must.MustExtensions.MustNotBeApproximatelyEqual(expected, actual, message);
 			return 0;
 		}
 		else if (count == 4) {
@@ -137,6 +148,7 @@ public class MustExtensionsWrap {
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
 			float errorTolerance = (float)LuaScriptMgr.GetNumber(L, 3);
 			string message = LuaScriptMgr.GetLuaString(L, 4);
+			UnityEngine.Assertions.Must.MustExtensions.MustNotBeApproximatelyEqual(expected, actual, errorTolerance, message);
 			return 0;
 		}
 		else {

@@ -34,4 +34,20 @@ public class MustExtensionsWrapTests {
 		Run("return M.GetClassType()");
 		Assert.Equal(typeof(MustExtensions), GCHandle.FromIntPtr(LuaDLL.lua_touserdata(L, -1)).Target);
 	}
+
+	static string Failed(params string[] messages) {
+		return string.Concat(Array.ConvertAll(messages, m => "Assertion failed. " + m + "\n"));
+	}
+
+	[Fact]
+	public void MustBeTrueAndFalseLogTheFailures() {
+		Assert.Equal(Failed("", "b", "", "d"), Run("M.MustBeTrue(true) M.MustBeTrue(false) M.MustBeTrue(true, 'a') M.MustBeTrue(false, 'b') M.MustBeFalse(false) M.MustBeFalse(true) M.MustBeFalse(false, 'c') M.MustBeFalse(true, 'd')"));
+	}
+
+	[Theory]
+	[InlineData("MustBeApproximatelyEqual", "b", "d")]
+	[InlineData("MustNotBeApproximatelyEqual", "a", "c")]
+	public void ApproximateFunctionsCheckEachForm(string name, string message3, string message4) {
+		Assert.Equal(Failed("", "", message3, message4), Run("local A = M." + name + " A(1, 1) A(1, 2) A(1, 1.5, 1) A(1, 3, 1) A(1, 1, 'a') A(1, 2, 'b') A(1, 1.5, 1, 'c') A(1, 3, 1, 'd')"));
+	}
 }
