@@ -94,8 +94,8 @@ public class MustExtensionsWrap {
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(float))) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
-			float error = (float)LuaScriptMgr.GetNumber(L, 3);
-			UnityEngine.Assertions.Must.MustExtensions.MustBeApproximatelyEqual(expected, actual, error);
+			float errorTolerance = (float)LuaScriptMgr.GetNumber(L, 3);
+			UnityEngine.Assertions.Must.MustExtensions.MustBeApproximatelyEqual(expected, actual, errorTolerance);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(string))) {
@@ -132,8 +132,8 @@ public class MustExtensionsWrap {
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(float))) {
 			float expected = (float)LuaScriptMgr.GetNumber(L, 1);
 			float actual = (float)LuaScriptMgr.GetNumber(L, 2);
-			float error = (float)LuaScriptMgr.GetNumber(L, 3);
-			UnityEngine.Assertions.Must.MustExtensions.MustNotBeApproximatelyEqual(expected, actual, error);
+			float errorTolerance = (float)LuaScriptMgr.GetNumber(L, 3);
+			UnityEngine.Assertions.Must.MustExtensions.MustNotBeApproximatelyEqual(expected, actual, errorTolerance);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(float), typeof(float), typeof(string))) {
